@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no data or behaviour yet.
+/// </summary>
+public class network : MonoBehaviour
+{
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}
