@@ -172,7 +172,7 @@ public class GameManager : MonoBehaviour
                 Debug.Log("OKbutton");
                 // Joins the two words with a space, e.g. two picks give "first second"; SManager
                 // survives the scene load, so the theme is readable in Main.
-                smmanager.theme = DecideWord[0] + " " + DecideWord[1];
+                SManager.SMInstance.theme = DecideWord[0] + " " + DecideWord[1];
                 SceneManager.LoadScene("Main");
                 break;
 

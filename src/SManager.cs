@@ -10,8 +10,8 @@ public class SManager : MonoBehaviour
     public string theme;
     void Awake()
     {
-        // Any later copy, such as when its scene is loaded again, is destroyed so the first one
-        // keeps its theme.
+        // Any later copy, such as when its scene is loaded again, is destroyed, so the first one
+        // stays the only one and each new theme is written to it.
         if (SManager.SMInstance != null)
         {
             Destroy(this.gameObject);
