@@ -37,13 +37,12 @@ public static class Game
         float x = 0f, y = 0f;
         bool hasX = words.Length > 1 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out x);
         bool hasY = words.Length > 2 && float.TryParse(words[2], NumberStyles.Float, CultureInfo.InvariantCulture, out y);
-        Slider slider = GameObject.Find("Slider")?.GetComponent<Slider>();
         switch (words.Length > 0 ? words[0] : "")
         {
-            case "click" when first?.GetComponent<Button>() != null:
-                first.GetComponent<Button>().onClick.Invoke();
+            case "click" when first?.GetComponent<Button>() is Button button:
+                button.onClick.Invoke();
                 break;
-            case "slide" when hasX && slider != null:
+            case "slide" when hasX && GameObject.Find("Slider")?.GetComponent<Slider>() is Slider slider:
                 slider.value = x;
                 break;
             case "key" when hasX:
@@ -55,9 +54,9 @@ public static class Game
             case "tap" when first?.GetComponent<Collider2D>() != null:
                 first.SendMessage("OnMouseDown");
                 break;
-            case "touch" when first?.GetComponent<Collider2D>() != null && second?.GetComponent<Collider2D>() != null:
-                first.SendMessage("OnTriggerEnter2D", second.GetComponent<Collider2D>());
-                second.SendMessage("OnTriggerEnter2D", first.GetComponent<Collider2D>());
+            case "touch" when first?.GetComponent<Collider2D>() is Collider2D firstCollider && second?.GetComponent<Collider2D>() is Collider2D secondCollider:
+                first.SendMessage("OnTriggerEnter2D", secondCollider);
+                second.SendMessage("OnTriggerEnter2D", firstCollider);
                 break;
             case "wait" when hasX:
                 for (int frame = 1; frame < Math.Round(x / FrameLength); frame++) Engine.Frame(FrameLength);
