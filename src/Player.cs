@@ -3,7 +3,6 @@ using UnityEngine;
 public class Player : MonoBehaviour
 {
     public float speed = 5.0f;
-    private GameObject hoge;
 
     void Update()
     {
@@ -16,8 +15,7 @@ public class Player : MonoBehaviour
     void OnTriggerEnter2D(Collider2D other)
     {
         Debug.Log("OnTriggerEnter2D: " + other.gameObject.name);
-        hoge = other.gameObject;
         // Any trigger it enters becomes a child of the player, so it is carried along.
-        hoge.transform.parent = this.transform;
+        other.transform.parent = this.transform;
     }
 }
