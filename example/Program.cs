@@ -137,10 +137,10 @@ public static class Game
         rating.result = Child("ResultPanel", mainManager.Endobj);
         rating.result.SetActive(false);
         GameObject sliderObj = Child("Slider", rating.slider);
-        slideHander hander = sliderObj.AddComponent<slideHander>();
-        sliderObj.AddComponent<Slider>().onValueChanged.AddListener(value => hander.changeValue());
-        hander.sliderText = NewText("SliderText", rating.slider, "0%");
-        hander.resultText = NewText("ResultText", rating.result, "");
+        slideHander handler = sliderObj.AddComponent<slideHander>();
+        sliderObj.AddComponent<Slider>().onValueChanged.AddListener(value => handler.changeValue());
+        handler.sliderText = NewText("SliderText", rating.slider, "0%");
+        handler.resultText = NewText("ResultText", rating.result, "");
         NewButton("Result", rating.slider, "Result").onClick.AddListener(rating.gotoResult);
     }
 
